@@ -26,8 +26,7 @@ public class ObstacleCreator : MonoBehaviour
 	public GameObject plusThree;
 
 	/// <summary>
-	/// Seconds between obstacle runs; Start picks one at random, but every later run resets to
-	/// index 0, so only the first wait varies.
+	/// Seconds between obstacle runs; Start and every later run pick one at random.
 	/// </summary>
 	private float[] obsTimer = new float[]{5f,5.5f,6f,6.5f,7f};
 	private float obsTimerTemp;
@@ -70,9 +69,9 @@ public class ObstacleCreator : MonoBehaviour
 				}
 			}else
 			{
-				// Reset before the run is scheduled, so the next countdown of 5 seconds runs
-				// alongside the Invoke chain.
-				indexObs=0;
+				// Picked before the run is scheduled, so the next countdown runs alongside the
+				// Invoke chain.
+				indexObs = Random.Range(0,obsTimer.Length);
 				obsTimerTemp = obsTimer[indexObs];
 				// Random.Range with ints excludes the upper bound, so 0..9 covers all ten
 				// OBSTACLETYPE values.

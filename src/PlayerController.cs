@@ -144,9 +144,10 @@ public class PlayerController : MonoBehaviour
 			}
 		}else
 		{
-			// This assumes player still exists; once it is destroyed, pausing would dereference a
-			// missing object.
-			player.GetComponent<UISpriteAnimation>().enabled = false;
+			if(player != null)
+			{
+				player.GetComponent<UISpriteAnimation>().enabled = false;
+			}
 		}
 	}
 	
