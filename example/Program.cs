@@ -119,8 +119,10 @@ public class Scene
 					break;
 				case "touch":
 					GameObject touched = Spawned().Find(spawned => spawned.name.Contains(words[1]));
-					if (touched == null || playerCollider == null)
-						return touched == null ? "nothing spawned is named " + words[1] : "the player is gone";
+					if (touched == null)
+						return "nothing spawned is named " + words[1];
+					if (playerCollider == null)
+						return "the player is gone";
 					touched.SendMessage("OnTriggerEnter", playerCollider);
 					break;
 				case "hit":

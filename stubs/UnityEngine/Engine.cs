@@ -36,7 +36,7 @@ namespace UnityEngine
 			Time.deltaTime = seconds;
 			Time.time += seconds;
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
-			foreach (GameObject gameObject in GameObject.all.ToArray())
+			foreach (GameObject gameObject in GameObject.all)
 				if (gameObject.activeSelf)
 					foreach (Component component in gameObject.components)
 						if (component is MonoBehaviour behaviour && behaviour.enabled)

@@ -40,7 +40,7 @@ namespace UnityEngine
 			if (obj is GameObject gameObject)
 			{
 				GameObject.all.Remove(gameObject);
-				foreach (Component component in gameObject.components.ToArray())
+				foreach (Component component in gameObject.components)
 				{
 					component.Message("OnDestroy");
 					component.destroyed = true;
@@ -138,7 +138,7 @@ namespace UnityEngine
 			bool turnsOn = value && !activeSelf;
 			activeSelf = value;
 			if (turnsOn)
-				foreach (Component component in components.ToArray())
+				foreach (Component component in components)
 					if (component is Behaviour behaviour && behaviour.enabled)
 						behaviour.Message("OnEnable");
 		}
@@ -161,7 +161,7 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value)
 		{
-			foreach (Component component in components.ToArray())
+			foreach (Component component in components)
 				component.Message(methodName, value);
 		}
 	}
@@ -193,7 +193,6 @@ namespace UnityEngine
 
 		public Material(Material source)
 		{
-			name = source.name;
 			renderQueue = source.renderQueue;
 		}
 	}
