@@ -59,6 +59,8 @@ public class PlayerController : MonoBehaviour
 				player.GetComponent<UISpriteAnimation>().framesPerSecond = 20;
 				player.GetComponent<UISpriteAnimation>().Reset();
 				playerHit = false;
+				goLeft = false;
+				goRight = false;
 				goDown = true;
 				GameManager.Instance.playerDied = true;
 				// The speed is halved once per hit, since playerHit is cleared just above.
@@ -99,7 +101,7 @@ public class PlayerController : MonoBehaviour
 				if(goLeft)
 				{
 					if(player.GetComponent<UIAnchor>().relativeOffset.x > -maxJump)
-						player.GetComponent<UIAnchor>().relativeOffset.x -= Time.fixedDeltaTime*2;
+						player.GetComponent<UIAnchor>().relativeOffset.x -= Time.deltaTime*2;
 					else
 					{
 						player.GetComponent<UIAnchor>().relativeOffset.x = -maxJump;
@@ -110,7 +112,7 @@ public class PlayerController : MonoBehaviour
 				if(goRight)
 				{
 					if(player.GetComponent<UIAnchor>().relativeOffset.x < maxJump)
-						player.GetComponent<UIAnchor>().relativeOffset.x += Time.fixedDeltaTime*2;
+						player.GetComponent<UIAnchor>().relativeOffset.x += Time.deltaTime*2;
 					else
 					{
 						player.GetComponent<UIAnchor>().relativeOffset.x = maxJump;
@@ -127,12 +129,12 @@ public class PlayerController : MonoBehaviour
 				{
 					if(player.GetComponent<UIAnchor>().relativeOffset.x > 0)
 					{
-						player.GetComponent<UIAnchor>().relativeOffset.x-=Time.fixedDeltaTime*0.5f;
+						player.GetComponent<UIAnchor>().relativeOffset.x-=Time.deltaTime*0.5f;
 					}else
 					{
-						player.GetComponent<UIAnchor>().relativeOffset.x+=Time.fixedDeltaTime*0.5f;
+						player.GetComponent<UIAnchor>().relativeOffset.x+=Time.deltaTime*0.5f;
 					}
-					player.GetComponent<UIAnchor>().relativeOffset.y-=Time.fixedDeltaTime*0.5f;
+					player.GetComponent<UIAnchor>().relativeOffset.y-=Time.deltaTime*0.5f;
 				}else
 				{
 					player.GetComponent<UIAnchor>().relativeOffset.x = 0;

@@ -71,7 +71,6 @@ namespace UnityEngine
 	{
 		public static float time;
 		public static float deltaTime;
-		public static float fixedDeltaTime = 0.02f;
 	}
 
 	public enum KeyCode
